@@ -1,0 +1,158 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class NPCbehaviour : MonoBehaviour
+{
+    Director director;
+    Stage stage;
+    public AudioSource collisionSong;
+    public GameObject[] pointer;
+    public GameObject player;
+    public GameObject[] textHello;
+    public GameObject[] textGoodbye;
+
+    public GameObject pointerparticle;
+    public float moveTowardsSpeed;
+
+    Rigidbody pointerRigidBody;
+    Vector3 textSpawnLocation;
+    Vector3 targetToFollow;
+    Vector3 myPos;
+    Vector3 myRespawnPos;
+
+    public GameObject textRotation;
+    int thisPointerVal;
+
+    /// <summary>
+    /// The role comes from the name: pointer1 gets 1, while pointer0 or any other name gets 0.
+    /// </summary>
+    void Start()
+    {
+        pointerRigidBody = GetComponent<Rigidbody>();
+        director = FindObjectOfType<Director>();
+        stage = FindObjectOfType<Stage>();
+
+        if(gameObject.name == "pointer0")
+        {
+            thisPointerVal = 0;
+        }
+        if (gameObject.name == "pointer1")
+        {
+            thisPointerVal = 1;
+        }
+        myRespawnPos = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+    }
+
+    void Update()
+    {
+        // pointer0 follows the player in mode 2 and pointer[0] in mode 3. In other modes it keeps
+        // its last target, which starts at the origin.
+        if(thisPointerVal == 0 && stage.stageState == 2)
+        {
+            targetToFollow = new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z);
+        }
+        if (thisPointerVal == 0 && stage.stageState == 3 )
+        {
+            targetToFollow = new Vector3(pointer[0].transform.position.x, pointer[0].transform.position.y, pointer[0].transform.position.z);
+        }
+            // pointer1 follows pointer[0] in every mode.
+            if (thisPointerVal == 1)
+        {
+            targetToFollow = new Vector3(pointer[0].transform.position.x, pointer[0].transform.position.y, pointer[0].transform.position.z);
+        }
+
+        myPos = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+        // t is moveTowardsSpeed*deltaTime clamped to 1; at speed 3 and 60 fps it closes 5% of the
+        // gap each frame.
+        gameObject.transform.position = Vector3.Lerp(myPos, targetToFollow, moveTowardsSpeed * Time.deltaTime);
+            
+            Debug.Log("pointer " + thisPointerVal.ToString());
+    }
+
+    IEnumerator TextHello()
+    {
+        textSpawnLocation = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y,gameObject.transform.position.z);
+
+        // textHello needs at least one prefab. All three copies share one index and position.
+        int directionValue = Random.Range(0, textHello.Length);
+        int directionValue2 = Random.Range(0, textHello.Length);
+
+        Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
+        Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
+        Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
+
+        yield return new WaitForSeconds(0.1f); ;
+    }
+    IEnumerator TextGoodbye()
+    {
+        textSpawnLocation = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+
+        int directionValue = Random.Range(0, textGoodbye.Length);
+        int directionValue2 = Random.Range(0, textGoodbye.Length);
+
+        Instantiate(textGoodbye[directionValue], textSpawnLocation, textRotation.transform.rotation);
+
+        yield return new WaitForSeconds(0.1f); ;
+    }
+    IEnumerator WompEffect()
+    {
+        pointerparticle.SetActive(true);
+        yield return new WaitForSeconds(1);
+    }
+
+    /// <summary>
+    /// Names match exactly. Each named partner sets contact, spawns greetings and shows the
+    /// particle.
+    /// </summary>
+    void OnCollisionEnter(Collision dataFromCollision)
+    {
+        if (dataFromCollision.gameObject.name == "pointer0")
+        {
+            director.varValue = 1;
+            StartCoroutine("TextHello");
+            StartCoroutine("WompEffect");
+        }
+        if (dataFromCollision.gameObject.name == "pointer1")
+        {
+            director.varValue = 1;
+            StartCoroutine("TextHello");
+            StartCoroutine("WompEffect");
+        }
+        if (dataFromCollision.gameObject.name == "player")
+        {
+            director.varValue = 1;
+            StartCoroutine("TextHello");
+            StartCoroutine("WompEffect");
+        }
+        // killzone is matched by name on a solid collision, and velocity is zeroed so the pointer
+        // rests at respawn.
+        if (dataFromCollision.gameObject.name == "killzone")
+        {
+           gameObject.transform.position = myRespawnPos;
+            pointerRigidBody.velocity = new Vector3(0f, 0f, 0f);
+        }
+    }
+    void OnCollisionExit(Collision collisionInfo)
+    {
+
+        // Only named partners clear contact.
+        if (collisionInfo.gameObject.name == "pointer0")
+        {
+            director.varValue = 0;
+        }
+        else if (collisionInfo.gameObject.name == "pointer1")
+        {
+            director.varValue = 0;
+        }
+        else if (collisionInfo.gameObject.name == "player")
+        {
+            director.varValue = 0;
+        }
+
+        // Every exit, whatever the partner, fades volume and says goodbye. Lerp clamps t, so once
+        // Time.time passes 1 the volume becomes 0.
+        collisionSong.volume = Mathf.Lerp(1.0f, 0.0f, Time.time);
+        StartCoroutine("TextGoodbye");
+    }
+}

@@ -1,0 +1,84 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PointerCollision : MonoBehaviour
+{
+    public AudioSource collisionSong;
+    public GameObject stillLight;
+    public GameObject flickeringLight;
+    public GameObject blkCurtain;
+    public GameObject[] shadowHands;
+    public GameObject[] textHello;
+    public GameObject[] textGoodbye;
+
+    public GameObject pointer0particle;
+    public GameObject pointer1particle;
+
+    public GameObject textSpawnpoint;
+    public Vector3 textSpawnLocation;
+    public int switchVar;
+
+    public GameObject textRotation;
+
+    void Start()
+    {
+        
+    }
+
+    /// <summary>
+    /// All three copies share one random index and spot, so textHello must not be empty.
+    /// </summary>
+    IEnumerator TextHello()
+    {
+        int directionValue = Random.Range(0, textHello.Length);
+        int directionValue2 = Random.Range(0, textHello.Length);
+
+        Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
+
+        yield return new WaitForSeconds(0.1f); ;
+    }
+    IEnumerator TextGoodbye()
+    {
+        int directionValue = Random.Range(0, textGoodbye.Length);
+        int directionValue2 = Random.Range(0, textGoodbye.Length);
+
+        Instantiate(textGoodbye[directionValue], textSpawnLocation, textRotation.transform.rotation);
+
+        yield return new WaitForSeconds(0.1f); ;
+    }
+    /// <summary>
+    /// Particles show for one second; overlapping contacts run separate timers, so an earlier timer
+    /// can hide them early.
+    /// </summary>
+    IEnumerator WompEffect()
+    {
+        pointer0particle.SetActive(true);
+        pointer1particle.SetActive(true);
+        yield return new WaitForSeconds(1f);
+        pointer0particle.SetActive(false);
+        pointer1particle.SetActive(false);
+    }
+    void OnCollisionEnter(Collision dataFromCollision)
+    {
+        // Any contact except with an object named exactly pointer greets.
+        if (dataFromCollision.gameObject.name != "pointer")
+        {
+           StartCoroutine("TextHello");
+           StartCoroutine("WompEffect");
+        }
+    }
+    void OnCollisionExit(Collision collisionInfo)
+    {
+        // Only parting from pointer1 plays the farewell.
+        if(collisionInfo.gameObject.name == "pointer1")
+        {
+            Debug.Log("pointers lonely");
+            // Lerp clamps t, so after the first second of play this sets volume to 0.
+            collisionSong.volume = Mathf.Lerp(1.0f, 0.0f, Time.time);
+            StartCoroutine("TextGoodbye");
+        }
+    }
+}
