@@ -12,10 +12,10 @@ public class MoveWithCursor : MonoBehaviour
 
     void Update()
     {
-            float x = Input.mousePosition.x;
-            float z = Input.mousePosition.y;
+            float x = Input.mousePosition.x / Screen.width * screenWidthInUnits;
+            float z = Input.mousePosition.y / Screen.height * screenHeightInUnits;
             Vector2 p = new Vector2(x, z);
-            // Pixel coordinates become world x and z directly, with screen y mapping to world z.
+            // Pixels are scaled to the screen's size in units, with screen y mapping to world z.
             transform.position = new Vector3(p.x, transform.position.y, p.y);
     }
 }
