@@ -46,8 +46,8 @@ public class Director : MonoBehaviour
             _colorGrading.saturation.value = Mathf.Lerp(_colorGrading.saturation, -100f, 30f * Time.deltaTime);
             _colorGrading.hueShift.value = Mathf.Lerp(_colorGrading.hueShift, -126f, 30f * Time.deltaTime);
             _motionBlur.shutterAngle.value = Mathf.Lerp(_motionBlur.shutterAngle, 0f, 30f*Time.deltaTime);
-            flickeringLight.SetActive(true);
-            stillLight.SetActive(false);
+            flickeringLight.SetActive(false);
+            stillLight.SetActive(true);
             Debug.Log("varValue equals 0");
         }
         Mathf.Clamp(camera.transform.rotation.x, 90, 91);

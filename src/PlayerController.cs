@@ -14,6 +14,7 @@ public class PlayerController : MonoBehaviour
         myPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
         myPos.x = Mathf.Clamp(myPos.x, -14.5f, 14.5f);
         myPos.z  = Mathf.Clamp(myPos.z, -14.5f, 14.5f);
+        transform.position = myPos;
     }
 
     /// <summary>
