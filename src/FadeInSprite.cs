@@ -8,7 +8,7 @@ public class FadeInSprite : MonoBehaviour
     Sprite thisSprite;
     void Start()
     {
-        thisSprite = gameObject.GetComponent<Sprite>();
+        thisSprite = gameObject.GetComponent<SpriteRenderer>().sprite;
     }
     void Update()
     {

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's media: AudioSource and Animator hold their values and play
-// nothing; Sprite is empty. UnityEngine.Audio and UnityEngine.Events are imported by src/ and
-// unused: an assembly shows a namespace only through a type in it, so each holds an empty one.
+// nothing; Sprite is empty and a SpriteRenderer holds one. UnityEngine.Audio and
+// UnityEngine.Events are imported by src/ and unused: an assembly shows a namespace only through a
+// type in it, so each holds an empty one.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -29,6 +30,11 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
+    }
+
+    public class SpriteRenderer : Component
+    {
+        public Sprite sprite;
     }
 }
 

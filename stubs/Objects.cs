@@ -61,8 +61,13 @@ namespace UnityEngine
             activeSelf = value;
         }
 
+        /// <summary>Like the engine, refuses a type that is neither a component nor an interface.</summary>
         public T GetComponent<T>()
         {
+            if (!typeof(T).IsInterface && !typeof(Component).IsAssignableFrom(typeof(T)))
+            {
+                throw new System.ArgumentException(typeof(T).Name + " is not a component type");
+            }
             return components.OfType<T>().FirstOrDefault();
         }
 

@@ -78,6 +78,14 @@ public class ComponentTests
     }
 
     [Fact]
+    public void FadeInSpriteStartsOnAnObjectThatShowsASprite()
+    {
+        var fade = Add<FadeInSprite>();
+        fade.gameObject.AddComponent<SpriteRenderer>().sprite = new Sprite();
+        Scene.Play(0.1f);
+    }
+
+    [Fact]
     public void FlickerTurnsByANewRandomRotationAfterEachWait()
     {
         var flicker = Add<Flicker>();
