@@ -99,11 +99,24 @@ public class NPCbehaviour : MonoBehaviour
     {
         pointerparticle.SetActive(true);
         yield return new WaitForSeconds(1);
+        pointerparticle.SetActive(false);
+    }
+    /// <summary>
+    /// Fades the song from full to silent over the second after parting.
+    /// </summary>
+    IEnumerator FadeSong()
+    {
+        float partingTime = Time.time;
+        while (collisionSong.volume > 0.0f)
+        {
+            collisionSong.volume = Mathf.Lerp(1.0f, 0.0f, Time.time - partingTime);
+            yield return null;
+        }
     }
 
     /// <summary>
     /// Names match exactly. Each named partner sets contact, spawns greetings and shows the
-    /// particle.
+    /// particle for a second.
     /// </summary>
     void OnCollisionEnter(Collision dataFromCollision)
     {
@@ -150,9 +163,8 @@ public class NPCbehaviour : MonoBehaviour
             director.varValue = 0;
         }
 
-        // Every exit, whatever the partner, fades volume and says goodbye. Lerp clamps t, so once
-        // Time.time passes 1 the volume becomes 0.
-        collisionSong.volume = Mathf.Lerp(1.0f, 0.0f, Time.time);
+        // Every exit, whatever the partner, fades volume and says goodbye.
+        StartCoroutine("FadeSong");
         StartCoroutine("TextGoodbye");
     }
 }

@@ -61,6 +61,18 @@ public class PointerCollision : MonoBehaviour
         pointer0particle.SetActive(false);
         pointer1particle.SetActive(false);
     }
+    /// <summary>
+    /// Fades the song from full to silent over the second after parting.
+    /// </summary>
+    IEnumerator FadeSong()
+    {
+        float partingTime = Time.time;
+        while (collisionSong.volume > 0.0f)
+        {
+            collisionSong.volume = Mathf.Lerp(1.0f, 0.0f, Time.time - partingTime);
+            yield return null;
+        }
+    }
     void OnCollisionEnter(Collision dataFromCollision)
     {
         // Any contact except with an object named exactly pointer greets.
@@ -76,8 +88,7 @@ public class PointerCollision : MonoBehaviour
         if(collisionInfo.gameObject.name == "pointer1")
         {
             Debug.Log("pointers lonely");
-            // Lerp clamps t, so after the first second of play this sets volume to 0.
-            collisionSong.volume = Mathf.Lerp(1.0f, 0.0f, Time.time);
+            StartCoroutine("FadeSong");
             StartCoroutine("TextGoodbye");
         }
     }

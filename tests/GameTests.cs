@@ -141,14 +141,21 @@ public class GameTests
     }
 
     [Fact]
-    public void NpcGreetsAndShowsItsParticleOnMeetingAndSaysGoodbyeAndFadesTheSongOnParting()
+    public void NpcGreetsAndShowsItsParticleForASecondOnMeetingAndSaysGoodbyeAndFadesTheSongOnParting()
     {
         Meet();
         Assert.Equal(3, TextsAt(game.helloText, game.pointer0.transform.position));
         Assert.True(game.pointer0Particle.activeSelf);
         Part();
         Assert.Equal(1, TextsAt(game.goodbyeText, game.pointer0.transform.position));
+        Assert.True(game.collisionSong.volume > 0.9f);
+        game.Play(1);
         Assert.Equal(0f, game.collisionSong.volume);
+        game.gameManager.selectArena();
+        PlayUntil(() => game.director.varValue == 1);
+        Assert.True(game.pointer0Particle.activeSelf && game.pointer1Particle.activeSelf);
+        game.Play(1);
+        Assert.False(game.pointer0Particle.activeSelf || game.pointer1Particle.activeSelf);
     }
 
     [Fact]
@@ -185,6 +192,8 @@ public class GameTests
         Assert.Equal(0, TextsAt(game.goodbyeText, game.pointerCollision.textSpawnLocation));
         Part();
         Assert.Equal(1, TextsAt(game.goodbyeText, game.pointerCollision.textSpawnLocation));
+        Assert.True(game.collisionSong.volume > 0.9f);
+        game.Play(1);
         Assert.Equal(0f, game.collisionSong.volume);
     }
 
