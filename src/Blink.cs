@@ -18,7 +18,7 @@ public class Blink : MonoBehaviour
         isBlinkingMe = false;
         isBlinkingThem = false;
         myAnim = GetComponent<Animator>();
-        theirAnim = otherObject.gameObject.GetComponent<Animator>();
+        theirAnim = otherObject.GetComponent<Animator>();
         startingTimer = 1;
     }
 

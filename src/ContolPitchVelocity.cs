@@ -19,6 +19,6 @@ public class ContolPitchVelocity : MonoBehaviour
     void MoveSound()
     {
         // Pitch equals speed in units per second, so at rest the pitch is 0.
-        _rollNoise.pitch = (_myRigidBody.velocity.magnitude);
+        _rollNoise.pitch = _myRigidBody.velocity.magnitude;
     }
 }

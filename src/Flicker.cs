@@ -21,7 +21,7 @@ public class Flicker : MonoBehaviour
         // Integer ranges give whole degrees from 0 to 358 per axis.
         spinValue = new Vector3(Random.Range(0, 359), Random.Range(0, 359), Random.Range(0, 359));
         gameObject.transform.Rotate(spinValue);
-        yield return new WaitForSeconds(0.02f); ;
-        isLooping = isLooping = true; //from default value
+        yield return new WaitForSeconds(0.02f);
+        isLooping = true; //from default value
     }
 }

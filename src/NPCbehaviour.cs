@@ -82,7 +82,7 @@ public class NPCbehaviour : MonoBehaviour
         Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
         Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
 
-        yield return new WaitForSeconds(0.1f); ;
+        yield return new WaitForSeconds(0.1f);
     }
     IEnumerator TextGoodbye()
     {
@@ -93,7 +93,7 @@ public class NPCbehaviour : MonoBehaviour
 
         Instantiate(textGoodbye[directionValue], textSpawnLocation, textRotation.transform.rotation);
 
-        yield return new WaitForSeconds(0.1f); ;
+        yield return new WaitForSeconds(0.1f);
     }
     IEnumerator WompEffect()
     {

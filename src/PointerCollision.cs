@@ -38,7 +38,7 @@ public class PointerCollision : MonoBehaviour
         Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
         Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
 
-        yield return new WaitForSeconds(0.1f); ;
+        yield return new WaitForSeconds(0.1f);
     }
     IEnumerator TextGoodbye()
     {
@@ -47,7 +47,7 @@ public class PointerCollision : MonoBehaviour
 
         Instantiate(textGoodbye[directionValue], textSpawnLocation, textRotation.transform.rotation);
 
-        yield return new WaitForSeconds(0.1f); ;
+        yield return new WaitForSeconds(0.1f);
     }
     /// <summary>
     /// Particles show for one second; overlapping contacts run separate timers, so an earlier timer

@@ -54,8 +54,6 @@ namespace UnityEngine
             Scene.Add(this);
         }
 
-        public GameObject gameObject => this;
-
         public void SetActive(bool value)
         {
             activeSelf = value;
