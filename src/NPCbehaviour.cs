@@ -75,12 +75,11 @@ public class NPCbehaviour : MonoBehaviour
         textSpawnLocation = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y,gameObject.transform.position.z);
 
         // textHello needs at least one prefab. All three copies share one index and position.
-        int directionValue = Random.Range(0, textHello.Length);
-        int directionValue2 = Random.Range(0, textHello.Length);
+        int textIndex = Random.Range(0, textHello.Length);
 
-        Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
-        Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
-        Instantiate(textHello[directionValue], new Vector3(transform.position.x, transform.position.y, transform.position.z), textRotation.transform.rotation);
+        Instantiate(textHello[textIndex], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[textIndex], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[textIndex], textSpawnLocation, textRotation.transform.rotation);
 
         yield return new WaitForSeconds(0.1f);
     }
@@ -88,10 +87,9 @@ public class NPCbehaviour : MonoBehaviour
     {
         textSpawnLocation = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
 
-        int directionValue = Random.Range(0, textGoodbye.Length);
-        int directionValue2 = Random.Range(0, textGoodbye.Length);
+        int textIndex = Random.Range(0, textGoodbye.Length);
 
-        Instantiate(textGoodbye[directionValue], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textGoodbye[textIndex], textSpawnLocation, textRotation.transform.rotation);
 
         yield return new WaitForSeconds(0.1f);
     }

@@ -31,21 +31,19 @@ public class PointerCollision : MonoBehaviour
     /// </summary>
     IEnumerator TextHello()
     {
-        int directionValue = Random.Range(0, textHello.Length);
-        int directionValue2 = Random.Range(0, textHello.Length);
+        int textIndex = Random.Range(0, textHello.Length);
 
-        Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
-        Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
-        Instantiate(textHello[directionValue], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[textIndex], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[textIndex], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textHello[textIndex], textSpawnLocation, textRotation.transform.rotation);
 
         yield return new WaitForSeconds(0.1f);
     }
     IEnumerator TextGoodbye()
     {
-        int directionValue = Random.Range(0, textGoodbye.Length);
-        int directionValue2 = Random.Range(0, textGoodbye.Length);
+        int textIndex = Random.Range(0, textGoodbye.Length);
 
-        Instantiate(textGoodbye[directionValue], textSpawnLocation, textRotation.transform.rotation);
+        Instantiate(textGoodbye[textIndex], textSpawnLocation, textRotation.transform.rotation);
 
         yield return new WaitForSeconds(0.1f);
     }
