@@ -14,8 +14,7 @@ public class MoveWithCursor : MonoBehaviour
     {
             float x = Input.mousePosition.x / Screen.width * screenWidthInUnits;
             float z = Input.mousePosition.y / Screen.height * screenHeightInUnits;
-            Vector2 p = new Vector2(x, z);
             // Pixels are scaled to the screen's size in units, with screen y mapping to world z.
-            transform.position = new Vector3(p.x, transform.position.y, p.y);
+            transform.position = new Vector3(x, transform.position.y, z);
     }
 }
