@@ -22,7 +22,7 @@ public class KillOnExit : MonoBehaviour
        if(other.gameObject.tag == "killZone")
         {
             thisGameObject.transform.position = respawnPosition;
-            rigidBody.velocity = new Vector3(0f, 0f, 0f);
+            rigidBody.velocity = Vector3.zero;
             Debug.Log("hit killzone!");
         }
     } 

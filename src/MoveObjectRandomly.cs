@@ -38,7 +38,7 @@ public class MoveObjectRandomly : MonoBehaviour
             forceToAdd += new Vector3(0, Random.Range(yForceMin, yForceMax), 0);
             forceToAdd += new Vector3(0, 0, Random.Range(zForceMin, zForceMax));
         // Zeroing velocity first makes each push start from rest, so pushes don't add up.
-        myRigidbody.velocity = new Vector3(0, 0, 0);
+        myRigidbody.velocity = Vector3.zero;
         // Default force mode, so the push acts over one physics step and its effect shrinks with
         // mass.
         myRigidbody.AddForce(forceToAdd);

@@ -141,7 +141,7 @@ public class NPCbehaviour : MonoBehaviour
         if (dataFromCollision.gameObject.name == "killzone")
         {
            gameObject.transform.position = myRespawnPos;
-            pointerRigidBody.velocity = new Vector3(0f, 0f, 0f);
+            pointerRigidBody.velocity = Vector3.zero;
         }
     }
     void OnCollisionExit(Collision collisionInfo)
